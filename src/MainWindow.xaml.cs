@@ -24,14 +24,10 @@ namespace WPFСlient
 			// Соединяемся с удаленным устройством
 
 			// Устанавливаем удаленную точку для сокета   https://docs.microsoft.com/ru-ru/dotnet/api/system.net.sockets.socket?view=net-6.0
-			IPHostEntry ipHost = Dns.GetHostEntry(adr);
-			// The address family and endpoint come from the first entry of the DNS lookup, which
-			// may not be the address that was typed in.
-			IPAddress ipAddr = ipHost.AddressList[0];
-			IPEndPoint ipEndPoint = new IPEndPoint(ipAddr, port);
+			IPEndPoint ipEndPoint = new IPEndPoint(adr, port);
 
 			// Создаем сокет
-			Socket sender = new Socket(ipAddr.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+			Socket sender = new Socket(adr.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
 			// Соединяем сокет с удаленной точкой
 			await sender.ConnectAsync(ipEndPoint);
