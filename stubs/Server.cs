@@ -26,7 +26,7 @@ namespace Server
 				string data = Encoding.UTF8.GetString(bytes, 0, bytesRec);
 				Console.WriteLine("Полученный текст: " + data);
 
-				handler.Send(Encoding.UTF8.GetBytes(data));
+				handler.Send(bytes, bytesRec, SocketFlags.None);
 				handler.Shutdown(SocketShutdown.Both);
 				handler.Close();
 			}
