@@ -27,7 +27,7 @@ namespace WPFСlient
 			IPEndPoint ipEndPoint = new IPEndPoint(adr, port);
 
 			// Создаем сокет
-			Socket sender = new Socket(adr.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+			using Socket sender = new Socket(adr.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 
 			// Соединяем сокет с удаленной точкой
 			await sender.ConnectAsync(ipEndPoint);
@@ -42,11 +42,11 @@ namespace WPFСlient
 			int bytesSent = sender.Send(msg);
 
 			//Получение данных через сокет
-			int bytesRec = sender.Receive(bytes);
+			int bytesRec = await sender.ReceiveAsync(new ArraySegment<byte>(bytes), SocketFlags.None);
 
 			Otvet.Text = Otvet.Text + "\nОтвет от сервера:" + Encoding.UTF8.GetString(bytes, 0, bytesRec) + "\n\n";
-			// The socket is shut down only when the message is exactly "<TheEnd>". The comparison
-			// is case-sensitive.
+			// The socket is shut down here only when the message is exactly "<TheEnd>" (the
+			// comparison is case-sensitive); otherwise, or on an exception, the using above closes it.
 			if (mes == "<TheEnd>")
 			{
 				MessageBox.Show("Поступила команда на закрытие сокета");
@@ -66,7 +66,14 @@ namespace WPFСlient
 		{
 			Otvet.Text = "";
 			// Parse throws FormatException on text that is not an IP address.
-			adr = IPAddress.Parse(forip.Text);
+			try
+			{
+				adr = IPAddress.Parse(forip.Text);
+			}
+			catch (FormatException ex)
+			{
+				MessageBox.Show(ex.ToString());
+			}
 
 		}
 
