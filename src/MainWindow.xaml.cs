@@ -39,7 +39,7 @@ namespace WPFСlient
 
 			Console.WriteLine("Сокет соединяется с {0} ", sender.RemoteEndPoint.ToString());
 			byte[] msg = Encoding.UTF8.GetBytes(mes);
-			int bytesSent = sender.Send(msg);
+			sender.Send(msg);
 
 			//Получение данных через сокет
 			int bytesRec = await sender.ReceiveAsync(new ArraySegment<byte>(bytes), SocketFlags.None);
